@@ -253,8 +253,8 @@ namespace Test
                         }
                     }
                     // Converts milliseconds to whole seconds by integer division, so 1500 becomes
-                    // "1". ToInt16 limits the raw value to 32767.
-                    _interval = System.Convert.ToString((System.Convert.ToInt16(_interval) / 1000));
+                    // "1".
+                    _interval = System.Convert.ToString((System.Convert.ToInt32(_interval) / 1000));
                     // ObjectName is the 1-based position of the group's first file in the listing,
                     // not the group number.
                     _data = new BindingList<checksModel_1>
