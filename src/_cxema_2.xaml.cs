@@ -24,8 +24,8 @@ namespace Test
         BindingList<cxema_2_class> _dataCxema_2;
 
         /// <summary>
-        /// Only the first match of each literal is used. Keys that begin with another key's text
-        /// can be matched at the longer key's position.
+        /// Only the first match of each literal is used. IA, IB and IC are matched with the space
+        /// before them and the equals sign after, so IAB, IBC and ICA do not match them.
         /// </summary>
         Regex datetime = new Regex(@"TimeTek");
         Regex uab = new Regex(@"UAB");
@@ -34,9 +34,9 @@ namespace Test
         Regex iab = new Regex(@"IAB");
         Regex ibc = new Regex(@"IBC");
         Regex ica = new Regex(@"ICA");
-        Regex ia = new Regex(@"IA");
-        Regex ib = new Regex(@"IB");
-        Regex ic = new Regex(@"IC");
+        Regex ia = new Regex(@" IA=");
+        Regex ib = new Regex(@" IB=");
+        Regex ic = new Regex(@" IC=");
         Regex po = new Regex(@"PO");
         Regex pp = new Regex(@"PP");
         Regex qo = new Regex(@"QO");
