@@ -21,9 +21,10 @@ namespace Test
         /// </summary>
         private BindingList<checksModel_1> _data;
         /// <summary>
-        /// Separator for both the joined file-name string and the joined position string.
+        /// Separator for both the joined file-name string and the joined position string. A Windows
+        /// file name can't hold '|'.
         /// </summary>
-        private char[] myChars = new char[] { ','};
+        private char[] myChars = new char[] { '|'};
         private Regex timeStart = new Regex("TimeStart");
         private Regex timeStop = new Regex("TimeStop");
         private Regex cxema = new Regex("active_cxema");
@@ -54,6 +55,10 @@ namespace Test
             }
 
             
+            // Another PEK_1 window may have loaded its folder since, so this window's own folder
+            // is put back.
+            files = _files;
+            posSplitted = _posSplitted;
             // The selected row index is also the group index into posSplitted. This holds only
             // while rows are added in group order, one per group, as Window_Loaded does.
             check_status = dg_PEK_1.SelectedIndex;
@@ -70,7 +75,7 @@ namespace Test
                 // An offset of 14 skips the 12 characters of "active_cxema" plus two more. The
                 // value is read up to the next double quote. If the key is absent, Index is 0, so
                 // the read starts at offset 14.
-                for (int j = System.Convert.ToInt16(min_cxema.Index) + 14; j < chars_cxema.Length; j++)
+                for (int j = System.Convert.ToInt32(min_cxema.Index) + 14; j < chars_cxema.Length; j++)
                 {
                     if (chars_cxema[j] != '"')
                     {
@@ -102,11 +107,14 @@ namespace Test
         }
 
         /// <summary>
-        /// These are static, so every PEK_1 window shares them and the last folder loaded wins.
+        /// These statics hand the folder to the _cxema windows. Each PEK_1 window keeps its own in
+        /// _files and _posSplitted, because the last folder loaded in any window sets the statics.
         /// </summary>
         public static string[] files;
         public static string[] posSplitted;
-        private string _fileName;
+        private string[] _files;
+        private string[] _posSplitted;
+        private string _fileName = "";
         private DateTime unix_time;
         private string _directory;
         private string _name_output;
@@ -119,7 +127,7 @@ namespace Test
         private int count;
         private int position;
         private double millisec;
-        private string _pos;
+        private string _pos = "";
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
@@ -141,9 +149,9 @@ namespace Test
 
             for (int i = 0; i < files.Length; i++)
             {
-                // _fileName is not reset first, and the trailing comma leaves an empty last
+                // _fileName is not reset first, and the trailing separator leaves an empty last
                 // element after Split.
-                _fileName += System.IO.Path.GetFileNameWithoutExtension(files[i]) + ",";
+                _fileName += System.IO.Path.GetFileNameWithoutExtension(files[i]) + "|";
             }
 
             string[] splitted = _fileName.Split(myChars);
@@ -172,7 +180,7 @@ namespace Test
                 if (_name_output != _name_check)
                 {
                     _name_check = _name_output;
-                    _pos += i.ToString() + ",";
+                    _pos += i.ToString() + "|";
                     count++;
                 }
             }
@@ -180,6 +188,8 @@ namespace Test
             count--;
 
             posSplitted = _pos.Split(myChars);
+            _files = files;
+            _posSplitted = posSplitted;
             position = 0;
             for (int i = 0; i < files.Length; i++)
             {
@@ -199,7 +209,7 @@ namespace Test
                     Match min_interval = interval.Match(fileReadPek);
                     // The offset of 11 is the 9 characters of "TimeStart" plus two. TimeStop below
                     // uses 8 + 2 = 10, and averaging_interval_time uses 23 + 2 = 25.
-                    for (int j = System.Convert.ToInt16(min_timeStart.Index) + 11; j < chars_time_start.Length; j++)
+                    for (int j = System.Convert.ToInt32(min_timeStart.Index) + 11; j < chars_time_start.Length; j++)
                     {
                         if(chars_time_start[j] != '"')
                         {
@@ -212,11 +222,12 @@ namespace Test
                     }
                     // The value is milliseconds since 1970-01-01. For example, 90000 becomes
                     // 00:01:30 on that day. Parsing follows the current culture, and the resulting
-                    // DateTime has an unspecified Kind.
-                    millisec = System.Convert.ToDouble(_time_start_output);
+                    // DateTime has an unspecified Kind. Text that is not a number, as when the key is
+                    // missing, leaves the cell empty; so do TimeStop and the interval.
+                    bool time_start_ok = double.TryParse(_time_start_output, out millisec);
                     unix_time = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddMilliseconds(millisec);
-                    _time_start_output = System.Convert.ToString(unix_time);
-                    for (int j = System.Convert.ToInt16(min_timeStop.Index) + 10; j < chars_time_start.Length; j++)
+                    _time_start_output = time_start_ok ? System.Convert.ToString(unix_time) : "";
+                    for (int j = System.Convert.ToInt32(min_timeStop.Index) + 10; j < chars_time_start.Length; j++)
                     {
                         if (chars_time_start[j] != '"')
                         {
@@ -227,10 +238,10 @@ namespace Test
                             j = chars_time_start.Length;
                         }
                     }
-                    millisec = System.Convert.ToDouble(_time_stop_output);
+                    bool time_stop_ok = double.TryParse(_time_stop_output, out millisec);
                     unix_time = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddMilliseconds(millisec);
-                    _time_stop_output = System.Convert.ToString(unix_time);
-                    for (int j = System.Convert.ToInt16(min_cxema.Index) + 14; j < chars_time_start.Length; j++)
+                    _time_stop_output = time_stop_ok ? System.Convert.ToString(unix_time) : "";
+                    for (int j = System.Convert.ToInt32(min_cxema.Index) + 14; j < chars_time_start.Length; j++)
                     {
                         if (chars_time_start[j] != '"')
                         {
@@ -241,7 +252,7 @@ namespace Test
                             j = chars_time_start.Length;
                         }
                     }
-                    for (int j = System.Convert.ToInt16(min_interval.Index) + 25; j < chars_time_start.Length; j++)
+                    for (int j = System.Convert.ToInt32(min_interval.Index) + 25; j < chars_time_start.Length; j++)
                     {
                         if (chars_time_start[j] != '"')
                         {
@@ -254,7 +265,7 @@ namespace Test
                     }
                     // Converts milliseconds to whole seconds by integer division, so 1500 becomes
                     // "1".
-                    _interval = System.Convert.ToString((System.Convert.ToInt32(_interval) / 1000));
+                    _interval = int.TryParse(_interval, out int interval_ms) ? System.Convert.ToString((interval_ms / 1000)) : "";
                     // ObjectName is the 1-based position of the group's first file in the listing,
                     // not the group number.
                     _data = new BindingList<checksModel_1>

@@ -80,7 +80,7 @@ namespace Test
                 Match sigmauy_match = sigmauy.Match(s);
 
                 //формируем время в милисекундах
-                for (int j = Convert.ToInt16(datetime_match.Index) + 9; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(datetime_match.Index) + 9; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -90,16 +90,17 @@ namespace Test
                         j = char_s.Length;
                 }
 
-                millisec = Convert.ToDouble(_datetime_);
+                // Text that is not a number, as when TimeTek is missing, leaves the time empty.
+                bool datetime_ok = double.TryParse(_datetime_, out millisec);
                 // The value is milliseconds since 1970-01-01 with an unspecified kind, so no
                 // time-zone shift is applied. For example, 1000 gives 1970-01-01 00:00:01.
                 unix_time = new DateTime(1970, 1, 1).AddMilliseconds(millisec);
 
                 //время из милисекунд конвертируем в дату и время ЧЧ мм сс
-                _datetime_ = Convert.ToString(unix_time);
+                _datetime_ = datetime_ok ? Convert.ToString(unix_time) : "";
                  
                 //формируем UA
-                for (int j = Convert.ToInt16(ua_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(ua_match.Index) + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -110,7 +111,7 @@ namespace Test
                 }
 
                 //формируем IA
-                for (int j = Convert.ToInt16(ia_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(ia_match.Index) + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -121,7 +122,7 @@ namespace Test
                 }
 
                 //формируем PA
-                for (int j = Convert.ToInt16(pa_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(pa_match.Index) + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -132,7 +133,7 @@ namespace Test
                 }
 
                 //формируем QA
-                for (int j = Convert.ToInt16(qa_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(qa_match.Index) + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -143,7 +144,7 @@ namespace Test
                 }
 
                 //формируем SA
-                for (int j = Convert.ToInt16(sa_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(sa_match.Index) + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -154,7 +155,7 @@ namespace Test
                 }
 
                 //формируем Freq
-                for (int j = Convert.ToInt16(freq_match.Index) + 6; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(freq_match.Index) + 6; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -165,7 +166,7 @@ namespace Test
                 }
 
                 //формруем sigmaUy
-                for (int j = Convert.ToInt16(sigmauy_match.Index) + 9; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(sigmauy_match.Index) + 9; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {

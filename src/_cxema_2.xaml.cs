@@ -139,7 +139,7 @@ namespace Test
                 Match sigmauyca_match = sigmauyca.Match(s);
 
                 //Формируем время в милисекундах
-                for (int j = Convert.ToInt16(datetime_match.Index) + 9; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(datetime_match.Index) + 9; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -149,16 +149,17 @@ namespace Test
                         j = char_s.Length;
                 }
 
-                millisec = Convert.ToDouble(_datetime_);
+                // Text that is not a number, as when TimeTek is missing, leaves the time empty.
+                bool datetime_ok = double.TryParse(_datetime_, out millisec);
                 // Milliseconds are counted from 1970-01-01 with an unspecified DateTime kind. For
                 // example, 86400000 gives 1970-01-02 00:00:00.
                 unix_time = new DateTime(1970, 1, 1).AddMilliseconds(millisec);
 
                 //время из милисекунд конвертируем в дату и время ЧЧ мм сс
-                _datetime_ = Convert.ToString(unix_time);
+                _datetime_ = datetime_ok ? Convert.ToString(unix_time) : "";
 
                 //формируем UAB
-                for (int j = Convert.ToInt16(UAB_match.Index) + 5; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(UAB_match.Index) + 5; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -169,7 +170,7 @@ namespace Test
                 }
 
                 //формируем UBC
-                for (int j = Convert.ToInt16(UBC_match.Index) + 5; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(UBC_match.Index) + 5; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -180,7 +181,7 @@ namespace Test
                 }
 
                 //формируем UCA
-                for (int j = Convert.ToInt16(UCA_match.Index) + 5; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(UCA_match.Index) + 5; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -190,7 +191,7 @@ namespace Test
                         j = char_s.Length;
                 }
                 //формируем IAB
-                for (int j = Convert.ToInt16(IAB_match.Index) + 5; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(IAB_match.Index) + 5; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -201,7 +202,7 @@ namespace Test
                 }
 
                 //формируем IBC
-                for (int j = Convert.ToInt16(IBC_match.Index) + 5; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(IBC_match.Index) + 5; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -212,7 +213,7 @@ namespace Test
                 }
 
                 //формируем ICA
-                for (int j = Convert.ToInt16(ICA_match.Index) + 5; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(ICA_match.Index) + 5; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -223,7 +224,7 @@ namespace Test
                 }
 
                 //формируем IA
-                for (int j = Convert.ToInt16(IA_match.Index) + 5; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(IA_match.Index) + 5; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -235,7 +236,7 @@ namespace Test
 
 
                 //формируем IB
-                for (int j = Convert.ToInt16(IB_match.Index) + 5; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(IB_match.Index) + 5; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -246,7 +247,7 @@ namespace Test
                 }
 
                 //формируем IC
-                for (int j = Convert.ToInt16(IC_match.Index) + 5; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(IC_match.Index) + 5; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -257,7 +258,7 @@ namespace Test
                 }
 
                 //формируем PO
-                for (int j = Convert.ToInt16(PO_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(PO_match.Index) + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -268,7 +269,7 @@ namespace Test
                 }
 
                 //формируем PP
-                for (int j = Convert.ToInt16(PP_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(PP_match.Index) + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -279,7 +280,7 @@ namespace Test
                 }
 
                 //формируем QO
-                for (int j = Convert.ToInt16(QO_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(QO_match.Index) + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -290,7 +291,7 @@ namespace Test
                 }
 
                 //формируем QP
-                for (int j = Convert.ToInt16(QP_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(QP_match.Index) + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -301,7 +302,7 @@ namespace Test
                 }
 
                 //формируем SO
-                for (int j = Convert.ToInt16(SO_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(SO_match.Index) + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -312,7 +313,7 @@ namespace Test
                 }
 
                 //формируем SP
-                for (int j = Convert.ToInt16(SP_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(SP_match.Index) + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -323,7 +324,7 @@ namespace Test
                 }
 
                 //формируем UO
-                for (int j = Convert.ToInt16(UO_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(UO_match.Index) + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -334,7 +335,7 @@ namespace Test
                 }
 
                 //формируем UP
-                for (int j = Convert.ToInt16(UP_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(UP_match.Index) + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -345,7 +346,7 @@ namespace Test
                 }
 
                 //формруем IO
-                for (int j = Convert.ToInt16(IO_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(IO_match.Index) + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -356,7 +357,7 @@ namespace Test
                 }
 
                 //формируем IP
-                for (int j = Convert.ToInt16(IP_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(IP_match.Index) + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -367,7 +368,7 @@ namespace Test
                 }
 
                 //формируем KO
-                for (int j = Convert.ToInt16(KO_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(KO_match.Index) + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -378,7 +379,7 @@ namespace Test
                 }
 
                 //формируем Freq
-                for (int j = Convert.ToInt16(freq_match.Index) + 6; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(freq_match.Index) + 6; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -390,7 +391,7 @@ namespace Test
                 }
 
                 //формируем sigmaUy
-                for (int j = Convert.ToInt16(sigmauy_match.Index) + 9; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(sigmauy_match.Index) + 9; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -402,7 +403,7 @@ namespace Test
                 }
 
                 //формруем sigmaUyAB
-                for (int j = Convert.ToInt16(sigmauyab_match.Index) + 11; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(sigmauyab_match.Index) + 11; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -414,7 +415,7 @@ namespace Test
                 }
 
                 //формруем sigmaUyBC
-                for (int j = Convert.ToInt16(sigmauybc_match.Index) + 11; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(sigmauybc_match.Index) + 11; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -426,7 +427,7 @@ namespace Test
                 }
 
                 //формруем sigmaUyCA
-                for (int j = Convert.ToInt16(sigmauyca_match.Index) + 11; j < char_s.Length; j++)
+                for (int j = Convert.ToInt32(sigmauyca_match.Index) + 11; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
