@@ -75,7 +75,7 @@ namespace Test
                 // An offset of 14 skips the 12 characters of "active_cxema" plus two more. The
                 // value is read up to the next double quote. If the key is absent, Index is 0, so
                 // the read starts at offset 14.
-                for (int j = System.Convert.ToInt32(min_cxema.Index) + 14; j < chars_cxema.Length; j++)
+                for (int j = min_cxema.Index + 14; j < chars_cxema.Length; j++)
                 {
                     if (chars_cxema[j] != '"')
                     {
@@ -209,7 +209,7 @@ namespace Test
                     Match min_interval = interval.Match(fileReadPek);
                     // The offset of 11 is the 9 characters of "TimeStart" plus two. TimeStop below
                     // uses 8 + 2 = 10, and averaging_interval_time uses 23 + 2 = 25.
-                    for (int j = System.Convert.ToInt32(min_timeStart.Index) + 11; j < chars_time_start.Length; j++)
+                    for (int j = min_timeStart.Index + 11; j < chars_time_start.Length; j++)
                     {
                         if(chars_time_start[j] != '"')
                         {
@@ -227,7 +227,7 @@ namespace Test
                     bool time_start_ok = double.TryParse(_time_start_output, out millisec);
                     unix_time = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddMilliseconds(millisec);
                     _time_start_output = time_start_ok ? System.Convert.ToString(unix_time) : "";
-                    for (int j = System.Convert.ToInt32(min_timeStop.Index) + 10; j < chars_time_start.Length; j++)
+                    for (int j = min_timeStop.Index + 10; j < chars_time_start.Length; j++)
                     {
                         if (chars_time_start[j] != '"')
                         {
@@ -241,7 +241,7 @@ namespace Test
                     bool time_stop_ok = double.TryParse(_time_stop_output, out millisec);
                     unix_time = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddMilliseconds(millisec);
                     _time_stop_output = time_stop_ok ? System.Convert.ToString(unix_time) : "";
-                    for (int j = System.Convert.ToInt32(min_cxema.Index) + 14; j < chars_time_start.Length; j++)
+                    for (int j = min_cxema.Index + 14; j < chars_time_start.Length; j++)
                     {
                         if (chars_time_start[j] != '"')
                         {
@@ -252,7 +252,7 @@ namespace Test
                             j = chars_time_start.Length;
                         }
                     }
-                    for (int j = System.Convert.ToInt32(min_interval.Index) + 25; j < chars_time_start.Length; j++)
+                    for (int j = min_interval.Index + 25; j < chars_time_start.Length; j++)
                     {
                         if (chars_time_start[j] != '"')
                         {

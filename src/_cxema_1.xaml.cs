@@ -80,7 +80,7 @@ namespace Test
                 Match sigmauy_match = sigmauy.Match(s);
 
                 //формируем время в милисекундах
-                for (int j = Convert.ToInt32(datetime_match.Index) + 9; j < char_s.Length; j++)
+                for (int j = datetime_match.Index + 9; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -100,7 +100,7 @@ namespace Test
                 _datetime_ = datetime_ok ? Convert.ToString(unix_time) : "";
                  
                 //формируем UA
-                for (int j = Convert.ToInt32(ua_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = ua_match.Index + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -111,7 +111,7 @@ namespace Test
                 }
 
                 //формируем IA
-                for (int j = Convert.ToInt32(ia_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = ia_match.Index + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -122,7 +122,7 @@ namespace Test
                 }
 
                 //формируем PA
-                for (int j = Convert.ToInt32(pa_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = pa_match.Index + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -133,7 +133,7 @@ namespace Test
                 }
 
                 //формируем QA
-                for (int j = Convert.ToInt32(qa_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = qa_match.Index + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -144,7 +144,7 @@ namespace Test
                 }
 
                 //формируем SA
-                for (int j = Convert.ToInt32(sa_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = sa_match.Index + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -155,7 +155,7 @@ namespace Test
                 }
 
                 //формируем Freq
-                for (int j = Convert.ToInt32(freq_match.Index) + 6; j < char_s.Length; j++)
+                for (int j = freq_match.Index + 6; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -166,7 +166,7 @@ namespace Test
                 }
 
                 //формруем sigmaUy
-                for (int j = Convert.ToInt32(sigmauy_match.Index) + 9; j < char_s.Length; j++)
+                for (int j = sigmauy_match.Index + 9; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {

@@ -139,7 +139,7 @@ namespace Test
                 Match sigmauyca_match = sigmauyca.Match(s);
 
                 //Формируем время в милисекундах
-                for (int j = Convert.ToInt32(datetime_match.Index) + 9; j < char_s.Length; j++)
+                for (int j = datetime_match.Index + 9; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -159,7 +159,7 @@ namespace Test
                 _datetime_ = datetime_ok ? Convert.ToString(unix_time) : "";
 
                 //формируем UAB
-                for (int j = Convert.ToInt32(UAB_match.Index) + 5; j < char_s.Length; j++)
+                for (int j = UAB_match.Index + 5; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -170,7 +170,7 @@ namespace Test
                 }
 
                 //формируем UBC
-                for (int j = Convert.ToInt32(UBC_match.Index) + 5; j < char_s.Length; j++)
+                for (int j = UBC_match.Index + 5; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -181,7 +181,7 @@ namespace Test
                 }
 
                 //формируем UCA
-                for (int j = Convert.ToInt32(UCA_match.Index) + 5; j < char_s.Length; j++)
+                for (int j = UCA_match.Index + 5; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -191,7 +191,7 @@ namespace Test
                         j = char_s.Length;
                 }
                 //формируем IAB
-                for (int j = Convert.ToInt32(IAB_match.Index) + 5; j < char_s.Length; j++)
+                for (int j = IAB_match.Index + 5; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -202,7 +202,7 @@ namespace Test
                 }
 
                 //формируем IBC
-                for (int j = Convert.ToInt32(IBC_match.Index) + 5; j < char_s.Length; j++)
+                for (int j = IBC_match.Index + 5; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -213,7 +213,7 @@ namespace Test
                 }
 
                 //формируем ICA
-                for (int j = Convert.ToInt32(ICA_match.Index) + 5; j < char_s.Length; j++)
+                for (int j = ICA_match.Index + 5; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -224,7 +224,7 @@ namespace Test
                 }
 
                 //формируем IA
-                for (int j = Convert.ToInt32(IA_match.Index) + 5; j < char_s.Length; j++)
+                for (int j = IA_match.Index + 5; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -236,7 +236,7 @@ namespace Test
 
 
                 //формируем IB
-                for (int j = Convert.ToInt32(IB_match.Index) + 5; j < char_s.Length; j++)
+                for (int j = IB_match.Index + 5; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -247,7 +247,7 @@ namespace Test
                 }
 
                 //формируем IC
-                for (int j = Convert.ToInt32(IC_match.Index) + 5; j < char_s.Length; j++)
+                for (int j = IC_match.Index + 5; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -258,7 +258,7 @@ namespace Test
                 }
 
                 //формируем PO
-                for (int j = Convert.ToInt32(PO_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = PO_match.Index + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -269,7 +269,7 @@ namespace Test
                 }
 
                 //формируем PP
-                for (int j = Convert.ToInt32(PP_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = PP_match.Index + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -280,7 +280,7 @@ namespace Test
                 }
 
                 //формируем QO
-                for (int j = Convert.ToInt32(QO_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = QO_match.Index + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -291,7 +291,7 @@ namespace Test
                 }
 
                 //формируем QP
-                for (int j = Convert.ToInt32(QP_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = QP_match.Index + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -302,7 +302,7 @@ namespace Test
                 }
 
                 //формируем SO
-                for (int j = Convert.ToInt32(SO_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = SO_match.Index + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -313,7 +313,7 @@ namespace Test
                 }
 
                 //формируем SP
-                for (int j = Convert.ToInt32(SP_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = SP_match.Index + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -324,7 +324,7 @@ namespace Test
                 }
 
                 //формируем UO
-                for (int j = Convert.ToInt32(UO_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = UO_match.Index + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -335,7 +335,7 @@ namespace Test
                 }
 
                 //формируем UP
-                for (int j = Convert.ToInt32(UP_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = UP_match.Index + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -346,7 +346,7 @@ namespace Test
                 }
 
                 //формруем IO
-                for (int j = Convert.ToInt32(IO_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = IO_match.Index + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -357,7 +357,7 @@ namespace Test
                 }
 
                 //формируем IP
-                for (int j = Convert.ToInt32(IP_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = IP_match.Index + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -368,7 +368,7 @@ namespace Test
                 }
 
                 //формируем KO
-                for (int j = Convert.ToInt32(KO_match.Index) + 4; j < char_s.Length; j++)
+                for (int j = KO_match.Index + 4; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -379,7 +379,7 @@ namespace Test
                 }
 
                 //формируем Freq
-                for (int j = Convert.ToInt32(freq_match.Index) + 6; j < char_s.Length; j++)
+                for (int j = freq_match.Index + 6; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -391,7 +391,7 @@ namespace Test
                 }
 
                 //формируем sigmaUy
-                for (int j = Convert.ToInt32(sigmauy_match.Index) + 9; j < char_s.Length; j++)
+                for (int j = sigmauy_match.Index + 9; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -403,7 +403,7 @@ namespace Test
                 }
 
                 //формруем sigmaUyAB
-                for (int j = Convert.ToInt32(sigmauyab_match.Index) + 11; j < char_s.Length; j++)
+                for (int j = sigmauyab_match.Index + 11; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -415,7 +415,7 @@ namespace Test
                 }
 
                 //формруем sigmaUyBC
-                for (int j = Convert.ToInt32(sigmauybc_match.Index) + 11; j < char_s.Length; j++)
+                for (int j = sigmauybc_match.Index + 11; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
@@ -427,7 +427,7 @@ namespace Test
                 }
 
                 //формруем sigmaUyCA
-                for (int j = Convert.ToInt32(sigmauyca_match.Index) + 11; j < char_s.Length; j++)
+                for (int j = sigmauyca_match.Index + 11; j < char_s.Length; j++)
                 {
                     if (char_s[j] != '\"')
                     {
