@@ -17,8 +17,8 @@ namespace Test
         /// </summary>
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-            var script = new PEK_1();
-            script.Show();
+            var window = new PEK_1();
+            window.Show();
         }
 
         private void Button_Click_1(object sender, RoutedEventArgs e)

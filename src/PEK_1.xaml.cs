@@ -24,7 +24,7 @@ namespace Test
         /// Separator for both the joined file-name string and the joined position string. A Windows
         /// file name can't hold '|'.
         /// </summary>
-        private char[] myChars = new char[] { '|'};
+        private char[] separator = new char[] { '|'};
         private Regex timeStart = new Regex("TimeStart");
         private Regex timeStop = new Regex("TimeStop");
         private Regex cxema = new Regex("active_cxema");
@@ -71,11 +71,11 @@ namespace Test
                 _active_cxema = "";
                 string fileReadPek = File.ReadAllText(files[i]);
                 char[] chars_cxema = fileReadPek.ToCharArray();
-                Match min_cxema = cxema.Match(fileReadPek);
+                Match cxema_match = cxema.Match(fileReadPek);
                 // An offset of 14 skips the 12 characters of "active_cxema" plus two more. The
                 // value is read up to the next double quote. If the key is absent, Index is 0, so
                 // the read starts at offset 14.
-                for (int j = min_cxema.Index + 14; j < chars_cxema.Length; j++)
+                for (int j = cxema_match.Index + 14; j < chars_cxema.Length; j++)
                 {
                     if (chars_cxema[j] != '"')
                     {
@@ -154,7 +154,7 @@ namespace Test
                 _fileName += System.IO.Path.GetFileNameWithoutExtension(files[i]) + "|";
             }
 
-            string[] splitted = _fileName.Split(myChars);
+            string[] splitted = _fileName.Split(separator);
 
             for (int i = 0; i < splitted.Length; i++)
             {
@@ -187,7 +187,7 @@ namespace Test
             // Removes the group counted for the empty trailing element.
             count--;
 
-            posSplitted = _pos.Split(myChars);
+            posSplitted = _pos.Split(separator);
             _files = files;
             _posSplitted = posSplitted;
             position = 0;
@@ -202,22 +202,22 @@ namespace Test
                     _active_cxema = "";
                     _interval = "";
                     string fileReadPek = File.ReadAllText(files[i]);
-                    char[] chars_time_start = fileReadPek.ToCharArray();
-                    Match min_timeStart = timeStart.Match(fileReadPek);
-                    Match min_timeStop = timeStop.Match(fileReadPek);
-                    Match min_cxema = cxema.Match(fileReadPek);
-                    Match min_interval = interval.Match(fileReadPek);
+                    char[] chars_pek = fileReadPek.ToCharArray();
+                    Match timeStart_match = timeStart.Match(fileReadPek);
+                    Match timeStop_match = timeStop.Match(fileReadPek);
+                    Match cxema_match = cxema.Match(fileReadPek);
+                    Match interval_match = interval.Match(fileReadPek);
                     // The offset of 11 is the 9 characters of "TimeStart" plus two. TimeStop below
                     // uses 8 + 2 = 10, and averaging_interval_time uses 23 + 2 = 25.
-                    for (int j = min_timeStart.Index + 11; j < chars_time_start.Length; j++)
+                    for (int j = timeStart_match.Index + 11; j < chars_pek.Length; j++)
                     {
-                        if(chars_time_start[j] != '"')
+                        if(chars_pek[j] != '"')
                         {
-                            _time_start_output += chars_time_start[j].ToString();
+                            _time_start_output += chars_pek[j].ToString();
                         }
                         else
                         {
-                            j = chars_time_start.Length;
+                            j = chars_pek.Length;
                         }
                     }
                     // The value is milliseconds since 1970-01-01. For example, 90000 becomes
@@ -227,40 +227,40 @@ namespace Test
                     bool time_start_ok = double.TryParse(_time_start_output, out millisec);
                     unix_time = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddMilliseconds(millisec);
                     _time_start_output = time_start_ok ? System.Convert.ToString(unix_time) : "";
-                    for (int j = min_timeStop.Index + 10; j < chars_time_start.Length; j++)
+                    for (int j = timeStop_match.Index + 10; j < chars_pek.Length; j++)
                     {
-                        if (chars_time_start[j] != '"')
+                        if (chars_pek[j] != '"')
                         {
-                            _time_stop_output += chars_time_start[j].ToString();
+                            _time_stop_output += chars_pek[j].ToString();
                         }
                         else
                         {
-                            j = chars_time_start.Length;
+                            j = chars_pek.Length;
                         }
                     }
                     bool time_stop_ok = double.TryParse(_time_stop_output, out millisec);
                     unix_time = new DateTime(1970, 1, 1, 0, 0, 0, 0).AddMilliseconds(millisec);
                     _time_stop_output = time_stop_ok ? System.Convert.ToString(unix_time) : "";
-                    for (int j = min_cxema.Index + 14; j < chars_time_start.Length; j++)
+                    for (int j = cxema_match.Index + 14; j < chars_pek.Length; j++)
                     {
-                        if (chars_time_start[j] != '"')
+                        if (chars_pek[j] != '"')
                         {
-                            _active_cxema += chars_time_start[j].ToString();
+                            _active_cxema += chars_pek[j].ToString();
                         }
                         else
                         {
-                            j = chars_time_start.Length;
+                            j = chars_pek.Length;
                         }
                     }
-                    for (int j = min_interval.Index + 25; j < chars_time_start.Length; j++)
+                    for (int j = interval_match.Index + 25; j < chars_pek.Length; j++)
                     {
-                        if (chars_time_start[j] != '"')
+                        if (chars_pek[j] != '"')
                         {
-                            _interval += chars_time_start[j].ToString();
+                            _interval += chars_pek[j].ToString();
                         }
                         else
                         {
-                            j = chars_time_start.Length;
+                            j = chars_pek.Length;
                         }
                     }
                     // Converts milliseconds to whole seconds by integer division, so 1500 becomes
