@@ -31,7 +31,7 @@ namespace Test
         private Regex interval = new Regex("averaging_interval_time");
 
         /// <summary>
-        /// Nothing in the shown code adds to or reads this list.
+        /// Nothing adds to or reads this list.
         /// </summary>
         private List<PEK_1> _items = new List<PEK_1>();
         
